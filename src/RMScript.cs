@@ -100,13 +100,9 @@ public void TriggerEffect_SetPlayerDefeated(int playerID)
   SetTriggerEffectParamInt("Player", playerID, false);
 }
 
-/// <summary>
-/// This adds the same "Player Destroy All Buildings" effect as
-/// TriggerEffect_PlayerDestroyAllBuildings.
-/// </summary>
 public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
 {
-  AddTriggerEffect("Player Destroy All Buildings");
+  AddTriggerEffect("Player Destroy All Units");
   SetTriggerEffectParamInt("Player", playerID, false);
 }
 
