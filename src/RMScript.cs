@@ -816,7 +816,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         dangerousFood.AddConstraint(avoidCliff);
         dangerousFood.AddConstraint(farQuestTargetConstraint);
 
-        // The loop starts at 1, so 3 * m_MapSizeMultiplier - 1 placements run: 1 on Small, 5 on
+        // The loop starts at 1, so 3 * m_MapSizeMultiplier - 1 placements run: 2 on Small, 5 on
         // Standard, 11 on Large.
         for (int i=1; i<(3 * m_MapSizeMultiplier); i++)
         {
