@@ -67,7 +67,8 @@ public partial class RMScript
     Nugget Defense Craziness
     --*/
     private readonly string _gtNuggetUnit = "Nugget";
-    private int _gtTier;
+    // Index of the player's tier into the per-tier arrays, set by UtilsGT_PreInit
+    private int _gtTierIndex;
 
     public RMScript()
     {
@@ -101,17 +102,17 @@ public partial class RMScript
     /// <summary>
     /// Reads the player's tier from the GT_PlayerTier variable. No variable, or one that is not a
     /// whole number, keeps the starting tier; other tiers are held between the starting tier and
-    /// the top tier.
+    /// the top tier. A tier's entry in the per-tier arrays is the tier less the starting tier.
     /// </summary>
     private void UtilsGT_PreInit()
     {
         int startingTier = _gtStartingPlayerLevel / _gtLevelsPerTier;
         int maxTier = _gtMaxPlayerLevel / _gtLevelsPerTier;
-        _gtTier = startingTier;
+        _gtTierIndex = 0;
         int tier;
         if (int.TryParse(VariableGet(_gtPlayerTier, startingTier.ToString()), out tier))
         {
-            _gtTier = Math.Min(Math.Max(tier, startingTier), maxTier);
+            _gtTierIndex = Math.Min(Math.Max(tier, startingTier), maxTier) - startingTier;
         }
     }
 
@@ -121,13 +122,12 @@ public partial class RMScript
     /// </summary>
     private void UtilsGT_Init()
     {
-        int tierIndex = _gtTier - _gtStartingPlayerLevel / _gtLevelsPerTier;
         TriggerEffect_ModifyProtounit(0, _gtNuggetUnit, ModifyProtoUnitFields.HitPoints,
-            _gtNuggetHp[tierIndex]);
+            _gtNuggetHp[_gtTierIndex]);
         TriggerEffect_ModifyProtounit(0, _gtNuggetUnit, ModifyProtoUnitFields.MeleeDps,
-            _gtNuggetMeleeDps[tierIndex]);
+            _gtNuggetMeleeDps[_gtTierIndex]);
         TriggerEffect_ModifyProtounit(0, _gtNuggetUnit, ModifyProtoUnitFields.RangedDps,
-            _gtNuggetRangedDps[tierIndex]);
+            _gtNuggetRangedDps[_gtTierIndex]);
     }
 
     /// <summary>
