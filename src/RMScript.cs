@@ -406,11 +406,11 @@ private int[,] m_TechData_DummyAge = new int[,]
         // Map side is twice the square root of the tile budget. Example: Standard gives 2 *
         // sqrt(22000) = 296 (truncated), Small gives 2 * sqrt(12000) = 219, Large gives 2 *
         // sqrt(34000) = 368.
-        int playerTiles = (int)(2 * Math.Sqrt(m_PlayerTiles));
-        Info("Map size=" + playerTiles + "m x " + playerTiles + "m");
+        int mapSide = (int)(2 * Math.Sqrt(m_PlayerTiles));
+        Info("Map size=" + mapSide + "m x " + mapSide + "m");
 
         // Set size
-        SetMapSize(playerTiles, playerTiles);
+        SetMapSize(mapSide, mapSide);
 
         // Picks the default terrain and water
         string terrainName = GetTerrain(m_DefaultTerrain);
