@@ -523,11 +523,11 @@ private int[,] m_TechData_DummyAge = new int[,]
              classForest, 10.0f);
 
         // Quest target constraints
-        Constraint farQuestTargetConstraint = new ClassDistanceConstraint(
+        Constraint questTargetConstraint = new ClassDistanceConstraint(
             "quest target constraint", questTargets, 5.0f);
         // The 20 distance is used only by predators, keeping them further from quest targets than
         // other objects.
-        Constraint nearQuestTargetConstraint = new ClassDistanceConstraint(
+        Constraint farQuestTargetConstraint = new ClassDistanceConstraint(
             "quest target constraint far", questTargets, 20.0f);
 
         // Text
@@ -629,7 +629,7 @@ private int[,] m_TechData_DummyAge = new int[,]
             areaSmallCliff.AddConstraint(cliffvsCliff);
             areaSmallCliff.AddConstraint(avoidAll);
             areaSmallCliff.AddConstraint(randomAvoidPlayer);
-            areaSmallCliff.AddConstraint(farQuestTargetConstraint);
+            areaSmallCliff.AddConstraint(questTargetConstraint);
             areaSmallCliff.SetCliffEdge(1, 1, 0.0f, 1, 0);
             areaSmallCliff.SetCliffHeight(8, 1, 1);
             areaSmallCliff.SetMinBlobs(2);
@@ -691,7 +691,7 @@ private int[,] m_TechData_DummyAge = new int[,]
           forestArea.AddConstraint(forestLand);
           forestArea.AddConstraint(forestConstraint);
           forestArea.AddConstraint(avoidCliff);
-          forestArea.AddConstraint(farQuestTargetConstraint);
+          forestArea.AddConstraint(questTargetConstraint);
           forestArea.AddConstraint(randomAvoidPlayerMid);
           // The buffer parameters soften how strictly the forest constraints apply at area edges.
           forestArea.SetConstraintBufferParameters(2, 0.1f, 0.9f);
@@ -735,7 +735,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         goldObj.AddConstraint(avoidAll);
         goldObj.AddConstraint(avoidPlayer);
         goldObj.AddConstraint(goldConstraint);
-        goldObj.AddConstraint(farQuestTargetConstraint);
+        goldObj.AddConstraint(questTargetConstraint);
         goldObj.AddConstraint(avoidCliff);
         // numGold is 14 on Standard; mines stay 75 apart, so fewer may fit on smaller maps.
         goldObj.PlaceAtLoc(0, 0.5f, 0.5f, numGold);
@@ -749,7 +749,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         stoneObj.AddConstraint(avoidAll);
         stoneObj.AddConstraint(avoidPlayer);
         stoneObj.AddConstraint(stoneConstraint);
-        stoneObj.AddConstraint(farQuestTargetConstraint);
+        stoneObj.AddConstraint(questTargetConstraint);
         stoneObj.AddConstraint(avoidCliff);
         stoneObj.PlaceAtLoc(0, 0.5f, 0.5f, numStone);
 
@@ -767,7 +767,7 @@ private int[,] m_TechData_DummyAge = new int[,]
             GenericHuntingArea huntingArea = new GenericHuntingArea(region, huntableType, 
                 niHuntGroups);
             huntingArea.MainArea.AddConstraint(avoidPlayer);
-            huntingArea.MainArea.AddConstraint(farQuestTargetConstraint);
+            huntingArea.MainArea.AddConstraint(questTargetConstraint);
             huntingArea.MainArea.AddConstraint(deerConstraint);
             huntingArea.MainArea.AddConstraint(deerAvoidMine);
             huntingArea.MainArea.AddConstraint(deerAvoidStone);
@@ -793,7 +793,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         predatorFood.AddConstraint(predatorConstraint);
         predatorFood.AddConstraint(longDeerConstraint);
         predatorFood.AddConstraint(randomAvoidPlayer);
-        predatorFood.AddConstraint(nearQuestTargetConstraint);
+        predatorFood.AddConstraint(farQuestTargetConstraint);
 
         // 3 * m_MapSizeMultiplier predator groups are requested: 6 on Standard.
         predatorFood.PlaceAtLoc(0, 0.5f, 0.5f, 3 * m_MapSizeMultiplier);
@@ -814,7 +814,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         dangerousFood.AddConstraint(dangerousConstraint);
         dangerousFood.AddConstraint(dangerousAvoidForest);
         dangerousFood.AddConstraint(avoidCliff);
-        dangerousFood.AddConstraint(farQuestTargetConstraint);
+        dangerousFood.AddConstraint(questTargetConstraint);
 
         // The loop starts at 1, so 3 * m_MapSizeMultiplier - 1 placements run: 2 on Small, 5 on
         // Standard, 11 on Large.
@@ -843,7 +843,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         berryBush.AddConstraint(avoidAll);
         berryBush.AddConstraint(berryConstraint);
         berryBush.AddConstraint(randomAvoidPlayer);
-        berryBush.AddConstraint(farQuestTargetConstraint);
+        berryBush.AddConstraint(questTargetConstraint);
         berryBush.AddConstraint(avoidCliff);
 
         berryBush.PlaceAtLoc(0, 0.5f, 0.5f, numBerries);
