@@ -486,9 +486,8 @@ private int[,] m_TechData_DummyAge = new int[,]
         // Deer vs Deer ================================================
         Constraint deerConstraint = new TypeDistanceConstraint("deer vs deer", 
              huntableType, 40.0f);
-        // Despite the name, this is the shorter 15 spacing used by predators against huntable
-        // animals.
-        Constraint longDeerConstraint = new TypeDistanceConstraint("short deer constraint", 
+        // The shorter 15 spacing used by predators against huntable animals.
+        Constraint shortDeerConstraint = new TypeDistanceConstraint("short deer constraint", 
              huntableType, 15.0f);        
              
         // Predator vs Predator ========================================
@@ -791,7 +790,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         predatorFood.AddConstraint(avoidCliff);
         predatorFood.AddConstraint(deerAvoidTree);
         predatorFood.AddConstraint(predatorConstraint);
-        predatorFood.AddConstraint(longDeerConstraint);
+        predatorFood.AddConstraint(shortDeerConstraint);
         predatorFood.AddConstraint(randomAvoidPlayer);
         predatorFood.AddConstraint(farQuestTargetConstraint);
 
