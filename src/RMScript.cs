@@ -470,10 +470,10 @@ private int[,] m_TechData_DummyAge = new int[,]
 
         // Forests ===========================================
         Constraint forestConstraint = new TypeDistanceConstraint("forest", "resource", 4.0f);
-        Constraint forestLand = new ClassDistanceConstraint("forest vs forest", 
+        Constraint forestAvoidForest = new ClassDistanceConstraint("forest vs forest", 
              classForest, 20.0f);
         // The buffer distance on top of the 20 forest-vs-forest gap spreads forests further apart.
-        forestLand.SetBufferDistance(30);
+        forestAvoidForest.SetBufferDistance(30);
 
         // Gold vs Gold =============================================
         Constraint goldConstraint = new TypeDistanceConstraint("gold vs gold", 
@@ -687,7 +687,7 @@ private int[,] m_TechData_DummyAge = new int[,]
           forestArea.SetSmoothDistance(4);
           forestArea.AddToClass(classForest);
           forestArea.AddConstraint(avoidAll);
-          forestArea.AddConstraint(forestLand);
+          forestArea.AddConstraint(forestAvoidForest);
           forestArea.AddConstraint(forestConstraint);
           forestArea.AddConstraint(avoidCliff);
           forestArea.AddConstraint(questTargetConstraint);
