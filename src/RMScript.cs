@@ -503,10 +503,10 @@ private int[,] m_TechData_DummyAge = new int[,]
              "Resource_Fish", 15.0f);
 
         // Deer vs Gold/Stone ==========================================
-        Constraint deerAvoidMine = new TypeDistanceConstraint("deer vs gold", 
+        Constraint deerAvoidGold = new TypeDistanceConstraint("deer vs gold", 
              "gold", 5.0f);
         // Hunting areas and predators avoid mines by 5 plus a buffer of 10.
-        deerAvoidMine.SetBufferDistance(10.0f);
+        deerAvoidGold.SetBufferDistance(10.0f);
 
         Constraint deerAvoidStone = new TypeDistanceConstraint("deer vs stone", 
              "stone", 5.0f);
@@ -768,7 +768,7 @@ private int[,] m_TechData_DummyAge = new int[,]
             huntingArea.MainArea.AddConstraint(avoidPlayer);
             huntingArea.MainArea.AddConstraint(questTargetConstraint);
             huntingArea.MainArea.AddConstraint(deerConstraint);
-            huntingArea.MainArea.AddConstraint(deerAvoidMine);
+            huntingArea.MainArea.AddConstraint(deerAvoidGold);
             huntingArea.MainArea.AddConstraint(deerAvoidStone);
             huntingArea.MainArea.AddConstraint(deerAvoidTree);
             huntingArea.MainArea.AddConstraint(avoidCliff);
