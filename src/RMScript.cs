@@ -761,7 +761,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         int niHuntGroups = RandInt(6,8);
         // The loop starts at 1, so it places 7 * cNumberPlayers - 1 hunting areas; with one player
         // that is 6, and with zero players none.
-        for (int i=1; i<(7 * base.cNumberPlayers); i++)
+        for (int i=1; i<(7 * cNumberPlayers); i++)
         {
             GenericHuntingArea huntingArea = new GenericHuntingArea(region, huntableType, 
                 niHuntGroups);
