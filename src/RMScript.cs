@@ -413,7 +413,7 @@ private int[,] m_TechData_DummyAge = new int[,]
         SetMapSize(mapSide, mapSide);
 
         // Picks the default terrain and water
-        string terrainName = GetTerrain(m_DefaultTerrain);
+        GetTerrain(m_DefaultTerrain);
 
         // Global elevation
         SetMapElevationParameters(cElevTurbulence, 0.02f, 7, 0.5f, 8);

@@ -80,9 +80,9 @@ public partial class RMScript
 
     /// <summary>
     /// Sets the terrain fields from terrainList and the animal fields from its region's entry in
-    /// animalList, and returns the terrain's name.
+    /// animalList.
     /// </summary>
-    private string GetTerrain(string terrainName)
+    private void GetTerrain(string terrainName)
     {
         TerrainData terrain = terrainList[terrainName];
         baseMix = terrain.BaseMix;
@@ -96,7 +96,6 @@ public partial class RMScript
         dangerousType = animals.DangerousType;
         suggestedPredatorNum = animals.SuggestedPredatorNum;
         suggestedDangerousTypeNum = animals.SuggestedDangerousTypeNum;
-        return terrainName;
     }
 
     /// <summary>
