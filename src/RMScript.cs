@@ -600,8 +600,6 @@ private int[,] m_TechData_DummyAge = new int[,]
 
         PlaceExternalObjects(questTargets, 0);
 
-        // Part 2 
-
         // Initialize each of the quest-specific mechanics and settings
         UtilsGT_Init();
 
